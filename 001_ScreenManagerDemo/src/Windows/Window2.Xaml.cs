@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using System.Windows;
+using System.Windows.Media.Animation;
+using System.Windows.Controls;
+using ScreenManager;
+
+namespace ScreenManagerDemo.Windows
+{
+    public partial class Window2 : Window
+    {
+        /// <summary>
+        /// Same two-column layout as MainWindow, defined in XAML.
+        /// </summary>
+        public Window2()
+        {
+            this.InitializeComponent();
+        }
+    }
+}
