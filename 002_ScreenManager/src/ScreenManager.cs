@@ -4,12 +4,12 @@ using System.Configuration;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Media;
+using System.Windows.Threading;
 using ScreenManager.Configuration;
 using Application = System.Windows.Application;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
@@ -170,13 +170,18 @@ namespace ScreenManager
 
 		/// <summary>
 		/// A numeric screen setting is an index into Screen.AllScreens, e.g. "1" is the second
-		/// monitor; any non-numeric value such as "Main" selects the primary screen. An index past
-		/// the last monitor throws.
+		/// monitor; any non-numeric value such as "Main" selects the primary screen. A number that
+		/// is not an index is replaced by OnNoScreenAvailable, read the same way, when
+		/// RedirectionOnNoAvailable is on; otherwise it throws.
 		/// </summary>
 		private static Screen GetScreen(SMWindow window)
 		{
+			var screenSetting = window.Screen;
 			int possitionScreen;
-			if (int.TryParse(window.Screen, out possitionScreen))
+			if (currentConfiguration.RedirectionOnNoAvailable && int.TryParse(screenSetting, out possitionScreen)
+				&& (possitionScreen < 0 || possitionScreen >= Screen.AllScreens.Length))
+				screenSetting = window.OnNoScreenAvailable;
+			if (int.TryParse(screenSetting, out possitionScreen))
 				return Screen.AllScreens[possitionScreen];
 			return Screen.PrimaryScreen;
 		}
@@ -201,8 +206,8 @@ namespace ScreenManager
 		}
 
 		/// <summary>
-		/// Shows each monitor's index in Screen.AllScreens for the given time. Sleeping blocks the
-		/// calling thread, so on the UI thread the windows may not repaint until it returns.
+		/// Shows each monitor's index in Screen.AllScreens for the given time. The dispatcher keeps
+		/// running while it waits, so the windows are rendered before they are closed.
 		/// </summary>
 		public static void Identify(int miliseconds)
 		{
@@ -214,7 +219,15 @@ namespace ScreenManager
 				window.Show();
 				windows.Add(window);
 			}
-			Thread.Sleep(miliseconds);
+			var frame = new DispatcherFrame();
+			var timer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(miliseconds) };
+			timer.Tick += (s, e) =>
+			{
+				timer.Stop();
+				frame.Continue = false;
+			};
+			timer.Start();
+			Dispatcher.PushFrame(frame);
 			foreach (var window in windows)
 			{
 				window.Close();
@@ -222,17 +235,12 @@ namespace ScreenManager
 		}
 
 		/// <summary>
-		/// lParam 1 asks the monitor to enter low-power mode. A window not yet shown has no
-		/// HwndSource, so the fallback window sends nothing.
+		/// lParam 1 asks the monitor to enter low-power mode.
 		/// </summary>
 		public static void TurnEnergySaver()
 		{
 			var wpfWindow = Application.Current.MainWindow ?? new Window();
-
-
-			var win32Window = PresentationSource.FromVisual(wpfWindow) as HwndSource;
-			if (win32Window != null)
-				SendMessage(win32Window.Handle, WmSyscommand, ScMonitorpower, 1);
+			SendMessage(new WindowInteropHelper(wpfWindow).EnsureHandle(), WmSyscommand, ScMonitorpower, 1);
 		}
 
 		/// <summary>
@@ -254,11 +262,7 @@ namespace ScreenManager
 		public static void TurnOn()
 		{
 			var wpfWindow = Application.Current.MainWindow ?? new Window();
-
-			
-			var win32Window = PresentationSource.FromVisual(wpfWindow) as HwndSource;
-			if (win32Window != null)
-				SendMessage(win32Window.Handle, WmSyscommand, ScMonitorpower, -1);
+			SendMessage(new WindowInteropHelper(wpfWindow).EnsureHandle(), WmSyscommand, ScMonitorpower, -1);
 		}
 
 		/// <summary>
