@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Threading;
-using ScreenManager;
 using ScreenManagerDemo.Views;
 
 namespace ScreenManagerDemo

@@ -1,8 +1,4 @@
-using System.CodeDom.Compiler;
 using System.Windows;
-using System.Windows.Media.Animation;
-using System.Windows.Controls;
-using ScreenManager;
 
 namespace ScreenManagerDemo.Windows
 {
