@@ -5,11 +5,11 @@ namespace ScreenManagerDemo
     internal static class ScreenView
     {
         /// <summary>
-        /// A null container or one with no parent is ignored.
+        /// A null view or one with no parent is ignored.
         /// </summary>
-        internal static void CloseView(UserControl container)
+        internal static void CloseView(UserControl view)
         {
-            NavigationView.CloseView(container);
+            NavigationView.CloseView(view);
         }
 
         /// <summary>
