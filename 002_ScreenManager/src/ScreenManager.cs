@@ -78,13 +78,12 @@ namespace ScreenManager
 					wininstance = (Window)Activator.CreateInstance(type, parameters);
 					wininstance.Name = win.Name;
 
-					SMWindow window = GetWindowContainer(channel);
-					var screen = GetScreen(window);
+					var screen = GetScreen(win);
 					wininstance.Left = screen.WorkingArea.Left;
 					wininstance.Top = screen.WorkingArea.Top;
 					wininstance.Width = screen.WorkingArea.Width;
 					wininstance.Height = screen.WorkingArea.Height;
-					var winState = window.WindowState;
+					var winState = win.WindowState;
 					// Created minimized and restored in Loaded so the window first appears on its
 					// target screen before taking its configured state.
 					wininstance.WindowState = WindowState.Minimized;
