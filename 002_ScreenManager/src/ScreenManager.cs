@@ -125,21 +125,21 @@ namespace ScreenManager
 		/// Depth-first search through Decorator children and Panel children only; content of other
 		/// controls such as ContentControl is not searched.
 		/// </summary>
-		private static FrameworkElement FindContainer(FrameworkElement uIElement, string containerName)
+		private static FrameworkElement FindContainer(FrameworkElement uiElement, string containerName)
 		{
-			if (uIElement is Decorator)
+			if (uiElement is Decorator)
 			{
-				if ((uIElement as Decorator).Child is FrameworkElement)
+				if ((uiElement as Decorator).Child is FrameworkElement)
 				{
-					var element = (uIElement as Decorator).Child as FrameworkElement;
+					var element = (uiElement as Decorator).Child as FrameworkElement;
 					if (element != null && element.Name == containerName)
 						return element;
 					return FindContainer(element, containerName);
 				}
 			}
-			else if (uIElement is Panel)
+			else if (uiElement is Panel)
 			{
-				var panel = uIElement as Panel;
+				var panel = uiElement as Panel;
 				if (panel != null && panel.Children != null)
 					foreach (FrameworkElement child in panel.Children)
 					{
