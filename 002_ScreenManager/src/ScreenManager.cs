@@ -14,7 +14,6 @@ using ScreenManager.Configuration;
 using Application = System.Windows.Application;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using Panel = System.Windows.Controls.Panel;
-using SMWindow = ScreenManager.Configuration.SMWindow;
 
 namespace ScreenManager
 {
@@ -105,7 +104,7 @@ namespace ScreenManager
 
 				// Every container view of the window is resolved at once, so later channels of the
 				// same window come from the cache; an unmatched name is cached as null.
-				win.ContainerViews.OfType<Configuration.ContainerView>()
+				win.ContainerViews.OfType<ContainerView>()
 					.ToList().ForEach(
 						c =>
 						{
@@ -156,7 +155,7 @@ namespace ScreenManager
 
 		private static FrameworkElement GetContainer(object wininstance, string containerName)
 		{
-			if (wininstance is System.Windows.Window)
+			if (wininstance is Window)
 			{
 				var window = wininstance as Window;
 				var rootElement = window.Content as FrameworkElement;
@@ -191,7 +190,7 @@ namespace ScreenManager
 		private static SMWindow GetWindowContainer(string channel)
 		{
 			return currentConfiguration.Windows.Cast<SMWindow>()
-				.SelectMany(w => w.ContainerViews.Cast<Configuration.ContainerView>(),
+				.SelectMany(w => w.ContainerViews.Cast<ContainerView>(),
 					(w, cv) => new { w, cv })
 				.Where(c => c.cv.Name == channel).Select(c => c.w)
 				.FirstOrDefault();
@@ -270,7 +269,7 @@ namespace ScreenManager
 		/// </summary>
 		private static Window CreateIdentifiedWindow(Screen screen, int identifier)
 		{
-			var grid = new System.Windows.Controls.Grid();
+			var grid = new Grid();
 			var newWindow = new Window
 			{
 				WindowStartupLocation = WindowStartupLocation.Manual,
